@@ -44,6 +44,7 @@ public class Main : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		doShakeCamera ();
 	}
 
 	void OnGUI(){
@@ -110,6 +111,8 @@ public class Main : MonoBehaviour {
 	public void Shake(){
 		// A shake that is already running is neither restarted nor extended.
 		if(m_shakeIntensity <= 0) {
+			m_originPosition = transform.position;
+			m_originRotation = transform.rotation;
 			m_shakeIntensity = 0.2f;
 			m_shakeDecay = 0.04f;
 		}

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -79,5 +81,34 @@ public class GameTests {
 		Main.main.doResume ();
 		Assert.Equal (1, Time.timeScale);
 		Time.fixedDeltaTime = fixedStep;
+	}
+
+	[Fact]
+	public void ShakeRunsOnceThenSettles () {
+		Program.Load ();
+		Transform camera = Main.main.transform;
+		Main.main.Shake ();
+		Program.Frames (1);
+		Vector3 p = camera.position + Vector3.back * -10;
+		float off = (float) Math.Sqrt (p.x * p.x + p.y * p.y + p.z * p.z);
+		Assert.True (off > 0 && off <= 0.2f);
+		Program.Frames (2);
+		Main.main.Shake ();
+		Program.Frames (4);
+		Assert.Equal (Vector3.back * 10, camera.position);
+		Assert.Equal (new Quaternion (0, 0, 0, 1), camera.rotation);
+	}
+
+	[Fact]
+	public void MusicLoadsAndPlaysOnTheCamera () {
+		Program.Load ();
+		Assert.NotNull (GameObject.Find ("Audio Player").GetComponent<AudioListener> ());
+		Assert.Equal ("2", Main.music.name);
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter ();
+		Console.SetOut (output);
+		Main.main.playSound ();
+		Console.SetOut (console);
+		Assert.StartsWith ("Main Camera plays 2", output.ToString ());
 	}
 }
