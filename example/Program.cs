@@ -58,7 +58,7 @@ public class Program {
 		}
 	}
 
-	static Vector3 Position (string name) {
+	public static Vector3 Position (string name) {
 		return GameObject.Find (name).transform.position;
 	}
 }

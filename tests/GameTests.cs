@@ -6,7 +6,7 @@ using Xunit;
 // One class: the tests share the static scene, so they run one after another.
 public class GameTests {
 	static float TileY (int i) {
-		return GameObject.Find ("Tile " + i).transform.position.y;
+		return Program.Position ("Tile " + i).y;
 	}
 
 	[Fact]
