@@ -67,8 +67,9 @@ public class Main : MonoBehaviour {
 	}
 
 	private void unPauseGame(){
-		// Resuming always returns to 1, never to a slow or fast scale.
+		// Resuming always returns to 1, never to a slow or fast scale, and the physics step to 0.02.
 		Time.timeScale = 1;
+		Time.fixedDeltaTime = 0.02f;
 	}
 
 	/// <summary>
@@ -78,12 +79,12 @@ public class Main : MonoBehaviour {
 		Time.timeScale = slowMoTimeScale;
 		// The physics step shrinks along with the time scale. At 0.2, a step of 0.02 becomes
 		// 0.004.
-		Time.fixedDeltaTime *= Time.timeScale;
+		Time.fixedDeltaTime = 0.02f * Time.timeScale;
 	}
 
 	private void fastMo(){
 		Time.timeScale = fastMoTimeScale;
-		Time.fixedDeltaTime *= Time.timeScale;
+		Time.fixedDeltaTime = 0.02f * Time.timeScale;
 	}
 
 

@@ -74,13 +74,13 @@ public class GameTests {
 	[Fact]
 	public void SlowMotionAndResume () {
 		Program.Load ();
-		float fixedStep = Time.fixedDeltaTime;
+		Main.main.slowMo ();
 		Main.main.slowMo ();
 		Assert.Equal (0.2f, Time.timeScale, 5);
-		Assert.Equal (fixedStep * 0.2f, Time.fixedDeltaTime, 5);
+		Assert.Equal (0.004f, Time.fixedDeltaTime, 5);
 		Main.main.doResume ();
 		Assert.Equal (1, Time.timeScale);
-		Time.fixedDeltaTime = fixedStep;
+		Assert.Equal (0.02f, Time.fixedDeltaTime, 5);
 	}
 
 	[Fact]
