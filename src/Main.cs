@@ -124,8 +124,7 @@ public class Main : MonoBehaviour {
 		obj.name = "Audio Player";
 		obj.transform.position = Vector3.zero;
 		obj.AddComponent<AudioListener> ();
-		string path = "Png/2";
-		music = (AudioClip) Resources.Load(path, typeof(AudioClip));
+		music = (AudioClip) Resources.Load("Png/2", typeof(AudioClip));
 		// playSound relies on this AudioSource on the object named Main Camera.
 		GameObject.Find ("Main Camera").AddComponent<AudioSource> ();
 		player = GameObject.Find ("Main Camera");
