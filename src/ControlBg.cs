@@ -76,8 +76,6 @@ public class ControlBg : MonoBehaviour {
 			// to tile 0.
 			p.y = listBg[indexLow].GetComponent<SpriteRenderer>().bounds.max.y + range;
 			listBg[indexHigh].transform.position = p;
-			indexHigh = -1;
-			indexLow = -1;
 		}
 	}
 }
